@@ -24,9 +24,9 @@ namespace Common.Log
             Logger = LogManager.GetLogger("CommonLogger");
         }
 
-        public static void Debug(object messsage)
+        public static void Debug(object message)
         {
-            Logger.Debug(messsage);
+            Logger.Debug(message);
         }
 
         public static void DebugFormatted(string format, params object[] args)
